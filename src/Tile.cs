@@ -1,0 +1,26 @@
+using UnityEngine;
+
+///<summary>
+///Script que controla ciertas cosas de las tiles de las plataformas
+///</summary>
+
+public class Tile : MonoBehaviour
+{
+	/// <summary>
+	/// Referencia a gameobject de partículas
+	/// </summary>
+	public GameObject particulas;
+
+	/// <summary>
+	/// Función que spawnea partículas al morir
+	/// </summary>
+
+	public void GeneraParticulas()
+	{
+		GameObject x = Instantiate(particulas);
+		x.transform.position = transform.position;
+		// Parenting to the platform instead of the tile keeps the particles alive after the tile
+		// is destroyed, and they scroll with it.
+		x.transform.SetParent(transform.parent);
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class IntroTests
+{
+    [Fact]
+    public void LogoPlaysThenTurnsBlackThenMenuLoads()
+    {
+        string shown = Play.Scene("Intro", "160");
+        Assert.Contains("1.00 video play LogoFT", shown);
+        Assert.Contains("1.00 sound play LogoFT", shown);
+        Assert.True(Play.Get<Image>("FadeImage").color.a < 0.2f);
+        Assert.True(Play.Get<VideoPlayer>("IntroFT").terminado);
+        Assert.Equal(Color.black.ToString(), Play.Get<RawImage>("IntroFT").color.ToString());
+
+        shown = Play.Scene("Intro", "200");
+        Assert.EndsWith("3.54 scene Menu\n", shown.Replace("\r", ""));
+    }
+
+    [Fact]
+    public void KeysFadeByHand()
+    {
+        Play.Scene("Intro", "60\n80 Y");
+        Assert.Equal(1f, Play.Get<Image>("FadeImage").color.a);
+        Play.Scene("Intro", "60\n80 Y\n25 U");
+        Assert.InRange(Play.Get<Image>("FadeImage").color.a, 0.6f, 0.7f);
+    }
+}

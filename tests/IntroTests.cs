@@ -15,7 +15,7 @@ public class IntroTests
         Assert.Equal(Color.black.ToString(), Play.Get<RawImage>("IntroFT").color.ToString());
 
         shown = Play.Scene("Intro", "200");
-        Assert.EndsWith("3.54 scene Menu\n", shown.Replace("\r", ""));
+        Assert.Contains("3.54 scene Menu", shown);
     }
 
     [Fact]

@@ -82,9 +82,6 @@ public class PlayerController : MonoBehaviour
 
 			if (PlayerNum == nPlayer.Player1)
 			{
-				// The axis is already scaled by velocidad here and scaled again when movement is
-				// built, so speed grows with velocidad squared: velocidad 2 and full axis give 4
-				// units/s.
 				inputX = Input.GetAxisRaw("Player1X") * velocidad;
 
 				// sprCambiado is true while facing right; x scale -1 faces right and 1 faces left,
@@ -140,7 +137,7 @@ public class PlayerController : MonoBehaviour
 
 			// Kept here and applied in FixedUpdate, so physics gets one velocity per step
 			// regardless of frame rate.
-			movement = new Vector2(velocidad * inputX, 0);
+			movement = new Vector2(inputX, 0);
 		}
 		else
 		{

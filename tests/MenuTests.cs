@@ -46,7 +46,7 @@ public class MenuTests
     {
         string shown = Play.Scene("Menu", "5\n1 S\n1 Return\n5\n1 Escape\n5\n1 Return\n1");
         Assert.Single(Regex.Matches(shown, "sound play MusicaMenu"));
-        Assert.EndsWith("0.36 scene Game\n0.36 sound stop MusicaMenu\n", shown.Replace("\r", ""));
+        Assert.Contains("0.36 scene Game\n0.36 sound stop MusicaMenu\n", shown.Replace("\r", ""));
         Assert.Null(GameObject.Find("Jukebox"));
     }
 

@@ -9,10 +9,24 @@ using Xunit;
 /// </summary>
 static class Play
 {
+    static StringWriter output;
+
     public static string Scene(string scene, string input)
     {
-        StringWriter output = new StringWriter();
+        output = new StringWriter();
         Program.Play(scene, new StringReader(input), output);
+        return output.ToString();
+    }
+
+    /// <summary>
+    /// Runs more frames of the scene holding the keys, and returns all that it printed.
+    /// </summary>
+    public static string Frames(int count, params KeyCode[] keys)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            Engine.Frame(keys, i == 0, null);
+        }
         return output.ToString();
     }
 

@@ -40,7 +40,7 @@ public static class Scenes
         GameObject intro = Make("IntroFT");
         intro.AddComponent<RawImage>();
         intro.AddComponent<AudioSource>();
-        intro.AddComponent<VideoPlayer>().video = new MovieTexture { name = "LogoFT", duration = 2f, audioClip = new AudioClip("LogoFT") };
+        intro.AddComponent<VideoPlayer>().video = new MovieTexture { name = "Logo", duration = 2f, audioClip = new AudioClip("Logo") };
         intro.SetActive(false);
         Make("IntroLogoStart").AddComponent<IntroLogoStart>().introFT = intro;
     }

@@ -8,8 +8,8 @@ public class IntroTests
     public void LogoPlaysThenTurnsBlackThenMenuLoads()
     {
         string shown = Play.Scene("Intro", "160");
-        Assert.Contains("1.00 video play LogoFT", shown);
-        Assert.Contains("1.00 sound play LogoFT", shown);
+        Assert.Contains("1.00 video play Logo", shown);
+        Assert.Contains("1.00 sound play Logo", shown);
         Assert.True(Play.Get<Image>("FadeImage").color.a < 0.2f);
         Assert.True(Play.Get<VideoPlayer>("IntroFT").terminado);
         Assert.Equal(Color.black.ToString(), Play.Get<RawImage>("IntroFT").color.ToString());

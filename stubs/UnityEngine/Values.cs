@@ -130,10 +130,5 @@ namespace UnityEngine
         {
             return min < max ? source.Next(min, max) : min;
         }
-
-        public static float Range(float min, float max)
-        {
-            return min + (float)source.NextDouble() * (max - min);
-        }
     }
 }

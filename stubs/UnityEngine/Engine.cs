@@ -119,10 +119,6 @@ namespace UnityEngine
         {
             Input.held = held;
             Input.pressed = pressed;
-            foreach (GameObject go in objects.ToArray())
-            {
-                Awaken(go);
-            }
             foreach (MonoBehaviour script in Scripts())
             {
                 if (!script.started && Runs(script))

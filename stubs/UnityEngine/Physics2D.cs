@@ -97,6 +97,7 @@ namespace UnityEngine
                     }
                 }
             }
+            bool[] bodied = colliders.Select(c => c.GetComponent<Rigidbody2D>() != null).ToArray();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Length; i++)
             {
@@ -104,8 +105,7 @@ namespace UnityEngine
                 {
                     Collider2D a = colliders[i];
                     Collider2D b = colliders[j];
-                    bool bodied = a.GetComponent<Rigidbody2D>() != null || b.GetComponent<Rigidbody2D>() != null;
-                    if ((a.isTrigger || b.isTrigger) && bodied && Overlap(a, b))
+                    if ((a.isTrigger || b.isTrigger) && (bodied[i] || bodied[j]) && Overlap(a, b))
                     {
                         now.Add((a, b));
                         if (!touching.Contains((a, b)))

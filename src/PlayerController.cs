@@ -82,7 +82,7 @@ public class PlayerController : MonoBehaviour
 
 			if (PlayerNum == nPlayer.Player1)
 			{
-				inputX = Input.GetAxisRaw("Player1X") * velocidad;
+				inputX = Input.GetAxisRaw("Player1X") * Mathf.Max(velocidad, 0f);
 
 				// sprCambiado is true while facing right; x scale -1 faces right and 1 faces left,
 				// and the flip only happens when the direction changes.
@@ -104,7 +104,7 @@ public class PlayerController : MonoBehaviour
 			}
 			if (PlayerNum == nPlayer.Player2)
 			{
-				inputX = Input.GetAxisRaw("Player2X") * velocidad;
+				inputX = Input.GetAxisRaw("Player2X") * Mathf.Max(velocidad, 0f);
 
 				if (inputX > 0f && !sprCambiado)
 				{
@@ -237,10 +237,15 @@ public class PlayerController : MonoBehaviour
 
 	public void Taser(float duracion)
 	{
-		// The speed is saved so VelocidadNormal can restore it after the stun, and the yellow tint
-		// marks the stun until then.
-		aux = velocidad;
-		velocidad = 0;
+		// The speed is saved so VelocidadNormal can add it back after the stun, keeping any boost or
+		// slow that ends meanwhile, and the yellow tint marks the stun until then. A stun during
+		// another only restarts the timer.
+		if (!IsInvoking("VelocidadNormal"))
+		{
+			aux = velocidad;
+			velocidad = 0;
+		}
+		CancelInvoke("VelocidadNormal");
 		Color x = r.material.color;
 		x.r = 1.05f;
 		x.g = 1.05f;
@@ -251,7 +256,7 @@ public class PlayerController : MonoBehaviour
 
 	void VelocidadNormal()
 	{
-		velocidad = aux;
+		velocidad += aux;
 		Color x = r.material.color;
 		x.r = 1;
 		x.g = 1;

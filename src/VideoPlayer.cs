@@ -21,9 +21,6 @@ public class VideoPlayer : MonoBehaviour
 		GetComponent<RawImage>().texture = video;
 		audioS = GetComponent<AudioSource>();
 		audioS.clip = video.audioClip;
-		// The end is scheduled duration seconds after Start, not after PlayVideo. When it fires,
-		// the image turns black and terminado becomes true for other scripts.
-		Invoke("TerminaVideo", video.duration);
 	}
 	void Update()
 	{
@@ -42,6 +39,9 @@ public class VideoPlayer : MonoBehaviour
 		audioS.clip = video.audioClip;
 		video.Play();
 		audioS.Play();
+		// When the video has played for its duration, the image turns black and terminado becomes
+		// true for other scripts.
+		Invoke("TerminaVideo", video.duration);
 	}
 
 	public void StopVideo()

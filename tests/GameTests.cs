@@ -135,6 +135,39 @@ public class GameTests
     }
 
     [Fact]
+    public void AStunOverlappingAnotherEffectEndsWithTheSpeedFromBefore()
+    {
+        Play.Scene("Game", Started);
+        Bufo("Taser", 1);
+        Play.Frames(25);
+        Bufo("Taser", 1);
+        Play.Frames(60);
+        Assert.Equal(0f, Player(2).velocidad);
+        Play.Frames(40);
+        Assert.Equal(1f, Player(2).velocidad);
+
+        Play.Scene("Game", Started);
+        Bufo("Adrenalina", 2);
+        Play.Frames(100);
+        Bufo("Taser", 1);
+        Play.Frames(100);
+        Assert.Equal(1f, Player(2).velocidad);
+    }
+
+    [Fact]
+    public void SlowsBelowZeroStopThePlayerRatherThanTurnHim()
+    {
+        Play.Scene("Game", Started);
+        for (int i = 0; i < 3; i++)
+        {
+            Bufo("Bola", 2);
+            Play.Frames(1);
+        }
+        Play.Frames(50, KeyCode.D);
+        Assert.Equal(-5f, GameObject.Find("Player1").transform.position.x, 2);
+    }
+
+    [Fact]
     public void DetonadorBlowsUpTheNextPlatformRow()
     {
         Play.Scene("Game", Started);

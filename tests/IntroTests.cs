@@ -15,7 +15,18 @@ public class IntroTests
         Assert.Equal(Color.black.ToString(), Play.Get<RawImage>("IntroFT").color.ToString());
 
         shown = Play.Scene("Intro", "200");
-        Assert.Contains("3.54 scene Menu", shown);
+        Assert.Contains("3.52 scene Menu", shown);
+    }
+
+    [Fact]
+    public void TheVideoEndsItsDurationAfterItPlays()
+    {
+        Play.Scene("Intro", "1");
+        Play.Get<IntroLogoStart>("IntroLogoStart").introFT.SetActive(true);
+        Play.Frames(140);
+        Assert.False(Play.Get<VideoPlayer>("IntroFT").terminado);
+        Play.Frames(10);
+        Assert.True(Play.Get<VideoPlayer>("IntroFT").terminado);
     }
 
     [Fact]

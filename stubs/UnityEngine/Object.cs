@@ -236,6 +236,19 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Invocation(this, methodName, Engine.time + time));
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return Engine.invokes.Exists(i => i.owner == this && i.method == methodName);
+        }
+
+        /// <summary>
+        /// Drops the pending calls of that method on this script.
+        /// </summary>
+        public void CancelInvoke(string methodName)
+        {
+            Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
+        }
+
         /// <summary>
         /// Runs the IEnumerator method of that name up to its first yield, then on from the frames it waits for.
         /// </summary>

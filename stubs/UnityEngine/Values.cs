@@ -117,6 +117,11 @@ namespace UnityEngine
         {
             return (float)System.Math.Cos(f);
         }
+
+        public static float Max(float a, float b)
+        {
+            return System.Math.Max(a, b);
+        }
     }
 
     public static class Random

@@ -238,7 +238,7 @@ namespace UnityEngine
 
         public bool IsInvoking(string methodName)
         {
-            return Engine.invokes.Exists(i => i.owner == this && i.method == methodName);
+            return Engine.invokes.Exists(i => ReferenceEquals(i.owner, this) && i.method == methodName);
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace UnityEngine
         /// </summary>
         public void CancelInvoke(string methodName)
         {
-            Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
+            Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this) && i.method == methodName);
         }
 
         /// <summary>

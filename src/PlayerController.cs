@@ -57,7 +57,7 @@ public class PlayerController : MonoBehaviour
 	AudioSource aud;
 	Animator anim;
 
-	float aux;
+	float velocidadGuardada;
 	Renderer r;
 	void Start()
 	{
@@ -176,8 +176,8 @@ public class PlayerController : MonoBehaviour
 				{
 					// Assumes every Cavable object carries a Tile; the particles are spawned
 					// before Destroy removes the tile.
-					Tile y = toquenHitbox[i].gameObject.GetComponent<Tile>();
-					y.GeneraParticulas();
+					Tile tile = toquenHitbox[i].gameObject.GetComponent<Tile>();
+					tile.GeneraParticulas();
 					Destroy(toquenHitbox[i].gameObject);
 					pudoCavar = true;
 					contadorCavadas++;
@@ -242,26 +242,26 @@ public class PlayerController : MonoBehaviour
 		// another only restarts the timer.
 		if (!IsInvoking("VelocidadNormal"))
 		{
-			aux = velocidad;
+			velocidadGuardada = velocidad;
 			velocidad = 0;
 		}
 		CancelInvoke("VelocidadNormal");
-		Color x = r.material.color;
-		x.r = 1.05f;
-		x.g = 1.05f;
-		x.b = 0.2f;
-		r.material.color = x;
+		Color color = r.material.color;
+		color.r = 1.05f;
+		color.g = 1.05f;
+		color.b = 0.2f;
+		r.material.color = color;
 		Invoke("VelocidadNormal", duracion);
 	}
 
 	void VelocidadNormal()
 	{
-		velocidad += aux;
-		Color x = r.material.color;
-		x.r = 1;
-		x.g = 1;
-		x.b = 1;
-		r.material.color = x;
+		velocidad += velocidadGuardada;
+		Color color = r.material.color;
+		color.r = 1;
+		color.g = 1;
+		color.b = 1;
+		r.material.color = color;
 	}
 
 }

@@ -64,13 +64,13 @@ public class ScrollVertical : MonoBehaviour
 					//Le da velocidad a hijos directos que tienen Rigidbody2D
 					try
 					{
-						Rigidbody2D aux = transform.GetChild(i).GetComponent<Rigidbody2D>();
-						if (aux != null)
+						Rigidbody2D rbHijo = transform.GetChild(i).GetComponent<Rigidbody2D>();
+						if (rbHijo != null)
 						{
 							// Direct children without a Rigidbody2D, such as particles, are
 							// skipped.
-							aux = transform.GetChild(i).GetComponent<Rigidbody2D>();
-							aux.velocity = movement;
+							rbHijo = transform.GetChild(i).GetComponent<Rigidbody2D>();
+							rbHijo.velocity = movement;
 						}
 					}
 					catch
@@ -98,11 +98,11 @@ public class ScrollVertical : MonoBehaviour
 					//Detiene a hijos directos que tienen Rigidbody2D
 					try
 					{
-						Rigidbody2D aux = transform.GetChild(i).GetComponent<Rigidbody2D>();
-						if (aux != null)
+						Rigidbody2D rbHijo = transform.GetChild(i).GetComponent<Rigidbody2D>();
+						if (rbHijo != null)
 						{
-							aux = transform.GetChild(i).GetComponent<Rigidbody2D>();
-							aux.velocity = Vector2.zero;
+							rbHijo = transform.GetChild(i).GetComponent<Rigidbody2D>();
+							rbHijo.velocity = Vector2.zero;
 						}
 					}
 					catch

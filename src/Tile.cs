@@ -17,10 +17,10 @@ public class Tile : MonoBehaviour
 
 	public void GeneraParticulas()
 	{
-		GameObject x = Instantiate(particulas);
-		x.transform.position = transform.position;
+		GameObject particulasInstancia = Instantiate(particulas);
+		particulasInstancia.transform.position = transform.position;
 		// Parenting to the platform instead of the tile keeps the particles alive after the tile
 		// is destroyed, and they scroll with it.
-		x.transform.SetParent(transform.parent);
+		particulasInstancia.transform.SetParent(transform.parent);
 	}
 }

@@ -20,7 +20,6 @@ public class Detonador : MonoBehaviour
         {
             aud.PlayOneShot(sonidoPowerdown);
 
-            Transform ownTransform = transform;
             GameObject nextPlatform = null;
 
             // Finds the sibling right after this object; nextPlatform stays null when this is the
@@ -28,7 +27,7 @@ public class Detonador : MonoBehaviour
             for (int i = 0; i < transform.parent.childCount; i++)
             {
 
-                if (transform.parent.GetChild(i).gameObject.transform == ownTransform && i + 1 < transform.parent.childCount && transform.parent.GetChild(i+1).gameObject!= null)
+                if (transform.parent.GetChild(i) == transform && i + 1 < transform.parent.childCount && transform.parent.GetChild(i+1).gameObject!= null)
                 {
                     nextPlatform = transform.parent.GetChild(i+1).gameObject;
                 }

@@ -38,7 +38,7 @@ public class RandomBufos : MonoBehaviour
 		if (randchance < probabilidad)
 		{
 			int randIndex = Random.Range(0, numPrefabs);
-			bufoInstancia = bufos[randIndex].gameObject;
+			bufoInstancia = bufos[randIndex];
 		}
 		return bufoInstancia;
 	}

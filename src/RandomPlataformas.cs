@@ -27,7 +27,6 @@ public class RandomPlataformas : MonoBehaviour
 	{
 		// Picks uniformly from the array; it must hold at least one prefab, or indexing fails.
 		int randIndex = Random.Range(0, numPrefabs);
-		GameObject plataformaInstancia = plataformas[randIndex].gameObject;
-		return plataformaInstancia;
+		return plataformas[randIndex];
 	}
 }

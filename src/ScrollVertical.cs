@@ -53,9 +53,9 @@ public class ScrollVertical : MonoBehaviour
 				{
 					// Every child of a Plataforma is expected to have a Rigidbody2D, since no null
 					// check is made here.
-					for (int j = 0; j < transform.GetChild(i).transform.childCount; j++)
+					for (int j = 0; j < transform.GetChild(i).childCount; j++)
 					{
-						Rigidbody2D nuevoRb = transform.GetChild(i).transform.GetChild(j).gameObject.GetComponent<Rigidbody2D>();
+						Rigidbody2D nuevoRb = transform.GetChild(i).GetChild(j).gameObject.GetComponent<Rigidbody2D>();
 						nuevoRb.velocity = movement;
 					}
 				}
@@ -69,7 +69,6 @@ public class ScrollVertical : MonoBehaviour
 						{
 							// Direct children without a Rigidbody2D, such as particles, are
 							// skipped.
-							rbHijo = transform.GetChild(i).GetComponent<Rigidbody2D>();
 							rbHijo.velocity = movement;
 						}
 					}
@@ -87,9 +86,9 @@ public class ScrollVertical : MonoBehaviour
 				//Para que no tiemblen las plataformas de los bufos
 				if (transform.GetChild(i).CompareTag("Plataforma"))
 				{
-					for (int j = 0; j < transform.GetChild(i).transform.childCount; j++)
+					for (int j = 0; j < transform.GetChild(i).childCount; j++)
 					{
-						Rigidbody2D nuevoRb = transform.GetChild(i).transform.GetChild(j).gameObject.GetComponent<Rigidbody2D>();
+						Rigidbody2D nuevoRb = transform.GetChild(i).GetChild(j).gameObject.GetComponent<Rigidbody2D>();
 						nuevoRb.velocity = Vector2.zero;
 					}
 				}
@@ -101,7 +100,6 @@ public class ScrollVertical : MonoBehaviour
 						Rigidbody2D rbHijo = transform.GetChild(i).GetComponent<Rigidbody2D>();
 						if (rbHijo != null)
 						{
-							rbHijo = transform.GetChild(i).GetComponent<Rigidbody2D>();
 							rbHijo.velocity = Vector2.zero;
 						}
 					}
